@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using UnityEngine;
 using Boo.Lang;
 
@@ -122,6 +123,16 @@ public partial class roomLauncher : UnityEngine.MonoBehaviour
     {
         approve = false;
         print("Let's get out of here !");
+    }
+    public virtual IEnumerator launchRoom()
+    {
+        inTransition = true;
+        playerCamera.animation.Play("LaunchTransitionIn");
+        yield return new WaitForSeconds((float)2);
+        if (approve)
+            Application.LoadLevel(roomID);
+        else
+            LaunchTransitionOut();
     }
     public virtual void LaunchTransitionOut()
     {

@@ -61,6 +61,7 @@ public class spawnPoint : UnityEngine.MonoBehaviour
             spawnRotation = Quaternion.Euler((float)0, (float)270, (float)0);
         }
         player = (GameObject)UnityEngine.Object.Instantiate(player, spawnPosition, spawnRotation);
+        gameStarted = true;
     }
     public virtual void Main()
     {
