@@ -188,6 +188,19 @@ namespace UnityEngine
         {
             get { return rotation * new Vector3(0, 1, 0); }
         }
+        // Degrees about x, y and z, as Quaternion.Euler takes them.
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                Quaternion q = rotation;
+                double x = Math.Asin(Math.Max(-1, Math.Min(1, 2 * (q.w * q.x - q.y * q.z))));
+                double y = Math.Atan2(2 * (q.x * q.z + q.w * q.y), 1 - 2 * (q.x * q.x + q.y * q.y));
+                double z = Math.Atan2(2 * (q.x * q.y + q.w * q.z), 1 - 2 * (q.x * q.x + q.z * q.z));
+                return new Vector3((float)(x * 180 / Math.PI), (float)(y * 180 / Math.PI), (float)(z * 180 / Math.PI));
+            }
+            set { rotation = Quaternion.Euler(value.x, value.y, value.z); }
+        }
         // Moves along v in the object's own space.
         public void Translate(Vector3 v)
         {

@@ -255,6 +255,10 @@ public class GameTests
         GameObject.FindWithTag("Player").transform.position = new Vector3(3, 0, 0);
         Frame();
         AssertNear(new Vector3(1, 0, 0), GameObject.Find("Herb").transform.forward);
+        // Frozen, it stays upright when the player stands higher.
+        GameObject.FindWithTag("Player").transform.position = new Vector3(0, 1.26f, 3);
+        Frame();
+        AssertNear(new Vector3(0, 0, 1), GameObject.Find("Herb").transform.forward);
     }
 
     [Fact]

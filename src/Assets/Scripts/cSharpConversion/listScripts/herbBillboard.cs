@@ -17,9 +17,10 @@ public class herbBillboard : UnityEngine.MonoBehaviour
         transform.LookAt(target);
         if (freezeXY_Axes)
         {
-            Quaternion rotation = transform.rotation;
-            rotation.z = (float)0;
-            transform.rotation = rotation;
+            Vector3 angles = transform.eulerAngles;
+            angles.x = (float)0;
+            angles.z = (float)0;
+            transform.eulerAngles = angles;
         }
     }
     public virtual void Main()
