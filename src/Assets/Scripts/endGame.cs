@@ -18,7 +18,7 @@ public class endGame : UnityEngine.MonoBehaviour
     public virtual IEnumerator OnTriggerEnter(Collider endCollider)
     {
         end = true;
-        yield return new WaitForSeconds((float)3);
+        yield return new WaitForSeconds(3);
         Application.Quit();
     }
     public virtual void Main()

@@ -18,8 +18,8 @@ public class herbBillboard : UnityEngine.MonoBehaviour
         if (freezeXY_Axes)
         {
             Vector3 angles = transform.eulerAngles;
-            angles.x = (float)0;
-            angles.z = (float)0;
+            angles.x = 0;
+            angles.z = 0;
             transform.eulerAngles = angles;
         }
     }

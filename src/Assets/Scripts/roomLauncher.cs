@@ -128,7 +128,7 @@ public partial class roomLauncher : UnityEngine.MonoBehaviour
     {
         inTransition = true;
         playerCamera.animation.Play("LaunchTransitionIn");
-        yield return new WaitForSeconds((float)2);
+        yield return new WaitForSeconds(2);
         if (approve)
             Application.LoadLevel(roomID);
         else
