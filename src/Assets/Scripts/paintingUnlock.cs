@@ -41,34 +41,33 @@ public class paintingUnlock : UnityEngine.MonoBehaviour
     }
     public virtual void Update()
     {
-        bool isComplete = true;
-        if (completeroom01 == isComplete)
+        if (completeroom01)
             paintings.painting01.renderer.enabled = false;
-        if (completeroom02 == isComplete)
+        if (completeroom02)
             paintings.painting02.renderer.enabled = false;
-        if (completeroom03 == isComplete)
+        if (completeroom03)
             paintings.painting03.renderer.enabled = false;
-        if (completeroom04 == isComplete)
+        if (completeroom04)
             paintings.painting04.renderer.enabled = false;
-        if (completeroom05 == isComplete)
+        if (completeroom05)
             paintings.painting05.renderer.enabled = false;
-        if (completeroom06 == isComplete)
+        if (completeroom06)
             paintings.painting06.renderer.enabled = false;
-        if (completeroom07 == isComplete)
+        if (completeroom07)
             paintings.painting07.renderer.enabled = false;
-        if (completeroom08 == isComplete)
+        if (completeroom08)
             paintings.painting08.renderer.enabled = false;
-        if (completeroom09 == isComplete)
+        if (completeroom09)
             paintings.painting09.renderer.enabled = false;
-        if (completeroom10 == isComplete)
+        if (completeroom10)
             paintings.painting10.renderer.enabled = false;
-        if (completeroom11 == isComplete)
+        if (completeroom11)
             paintings.painting11.renderer.enabled = false;
-        if (completeroom12 == isComplete)
+        if (completeroom12)
             paintings.painting12.renderer.enabled = false;
-        if (completeroom13 == isComplete)
+        if (completeroom13)
             paintings.painting13.renderer.enabled = false;
-        if (completeroom14 == isComplete)
+        if (completeroom14)
             paintings.painting14.renderer.enabled = false;
         if (!paintings.painting01.renderer.enabled && !paintings.painting02.renderer.enabled && !paintings.painting03.renderer.enabled && !paintings.painting04.renderer.enabled && !paintings.painting05.renderer.enabled && !paintings.painting06.renderer.enabled && !paintings.painting07.renderer.enabled)
             gameEnd.active = false;
